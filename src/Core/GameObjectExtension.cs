@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityGame.App.Action;
 
 namespace UnityGame.Core
 {
@@ -54,6 +55,17 @@ namespace UnityGame.Core
             }
         }
         
+        /// <summary>
+        /// Calls OnReceive on every IReceiveMessage component of the object.
+        /// </summary>
+        public static void SendEvent(this GameObject gameObject)
+        {
+            foreach (var receiver in gameObject.GetComponents<IReceiveMessage>())
+            {
+                receiver.OnReceive();
+            }
+        }
+
         // Get Components
         
         public static RectTransform GetRectTransform(this GameObject go)

@@ -3,6 +3,7 @@ using UnityEngine;
 using UniRx;
 using UniRx.Triggers;
 using KoganeUnityLib;
+using UnityGame.Core;
 
 namespace UnityGame.App.Action.Event
 {

@@ -1,0 +1,8 @@
+namespace UnityGame.App.Collection
+{
+    public interface ITab
+    {
+        void Active();
+        void Inactive();
+    }
+}
