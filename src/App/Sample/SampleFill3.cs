@@ -30,7 +30,7 @@ namespace UnityGame.App.Sample
             // Starts one canvas height above its resting Y of 0, for example at 1920 on a canvas
             // 1920 high.
             rect.SetAnchoredPositionY(_CanvasSize.y);
-            LeanTween.moveY(rect, 0, AnimSec);
+            LeanTween.moveY(rect, 0, AnimSec).setOnComplete(()=>cb?.Invoke());
 		}
         protected override void CloseAnim(UnityAction cb)
 		{
