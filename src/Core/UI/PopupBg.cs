@@ -35,7 +35,6 @@ namespace UnityGame.Core.UI
                         // ties also overwrite, so a later window at the same index wins.
                         if (maxIndex == d.SiblingIndex)
                         {
-                            bool m = d.IsBgMask;
                             // Non-masking windows get alpha 1/255, nearly invisible but still
                             // drawn.
                             image.SetColorA(!d.IsBgMask ? 1 / 255f : a);

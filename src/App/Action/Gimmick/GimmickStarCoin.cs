@@ -73,7 +73,7 @@ namespace UnityGame.App.Action.Gimmick
             if (!_StarCoin.Exists(x => x.Equals(_Num)))
             {
                 _Effect.Play();
-                _Stage.StarCoin[(int)_Type].SetColorA(1f);
+                _Stage.StarCoin[_Num].SetColorA(1f);
                 _StarCoin.Add(_Num);
                 SaveManager.Instance.Save();
             }
